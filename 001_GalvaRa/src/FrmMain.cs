@@ -775,7 +775,7 @@ namespace GalvaRa
                 {
                     HeaderList.Clear();
                     int j = 0;
-                    string[] lst = str1.Split(',');
+                    string[] lst = str1.Split(new string[] { t.TmpDelimiter }, StringSplitOptions.None);
                     bool isParsed = true;
                     foreach (TemplateField f in headerFields)
                     {
@@ -814,7 +814,7 @@ namespace GalvaRa
                 {
                     TrailerList.Clear();
                     int j = 0;
-                    string[] lst = str1.Split(',');
+                    string[] lst = str1.Split(new string[] { t.TmpDelimiter }, StringSplitOptions.None);
                     bool isParsed = true;
                     foreach (TemplateField f in trailerFields)
                     {
@@ -849,7 +849,7 @@ namespace GalvaRa
                     ArrayList list = new ArrayList();
                     list.Add(NextIndex);
                     int j = 0;
-                    string[] lst = str1.Split(',');
+                    string[] lst = str1.Split(new string[] { t.TmpDelimiter }, StringSplitOptions.None);
                     bool isParsed = true;
                     foreach (TemplateField f in fields)
                     {
@@ -1957,12 +1957,13 @@ namespace GalvaRa
             else
             {
                 // The edited cell goes to the same index in the record. Every Function column of
-                // this row is then recomputed, since its inputs may have changed.
+                // this row is then recomputed, since its inputs may have changed; a computed value
+                // written into a (read-only) Function column recomputes nothing, or it never ends.
                 DataCollection [int.Parse(grid["GridId", e.RowIndex].Value.ToString())] [e.ColumnIndex] = grid[e.ColumnIndex, e.RowIndex].Value;
                 isDataModified = true;
                 foreach (DataGridViewColumn col in grid.Columns)
                 {
-                    if (col.Name != "GridID" && ((TemplateField)col.Tag).TmfType.Equals("Function"))
+                    if (col.Name != "GridID" && ((TemplateField)col.Tag).TmfType.Equals("Function") && !grid.Columns[e.ColumnIndex].ReadOnly)
                     {
                         TemplateField field = (TemplateField)col.Tag;
                         string args = field.TmfFormat;
@@ -2077,7 +2078,7 @@ namespace GalvaRa
                         int i = 1;
                         foreach (string str in toks)
                         {
-                            TemplateField f1 = createDynamicTemplateField("Field " + (i++).ToString(), DataType.Header, i);
+                            TemplateField f1 = createDynamicTemplateField("Field " + i.ToString(), DataType.Header, i++);
                             f1.Template = t1;
                             t1.TemplateFields.Add(f1);
                             ((BusinessObject)f1).Save();
@@ -2092,7 +2093,7 @@ namespace GalvaRa
                         int i = 1;
                         foreach (string str in toks)
                         {
-                            TemplateField f1 = createDynamicTemplateField("Field " + (i++).ToString(), DataType.Trailer, i);
+                            TemplateField f1 = createDynamicTemplateField("Field " + i.ToString(), DataType.Trailer, i++);
                             f1.Template = t1;
                             t1.TemplateFields.Add(f1);
                             ((BusinessObject)f1).Save();
@@ -2118,7 +2119,7 @@ namespace GalvaRa
                         int i = 1;
                         foreach (string str in toks)
                         {
-                            TemplateField f1 = createDynamicTemplateField("Field " + (i++).ToString(), DataType.Data, i);
+                            TemplateField f1 = createDynamicTemplateField("Field " + i.ToString(), DataType.Data, i++);
                             f1.Template = t1;
                             t1.TemplateFields.Add(f1);
                             ((BusinessObject)f1).Save();

@@ -1,7 +1,7 @@
 using Habanero.Base;
 using Habanero.DB;
 
-namespace GalvaRa
+namespace GalvaRa.Upgrader
 {
 
     public class Upgrader : IApplicationVersionUpgrader
