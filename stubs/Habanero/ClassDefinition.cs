@@ -21,7 +21,6 @@ namespace Habanero.BO.ClassDefinition
     public class RelationshipDef
     {
         public string Name { get; internal set; }
-        public bool IsMultiple { get; internal set; }
         public Type RelatedType { get; internal set; }
         public string OrderBy { get; internal set; }
         /// <summary>Pairs of (own property, related class's property) that join the two.</summary>
@@ -59,7 +58,6 @@ namespace Habanero.BO.ClassDefinition
                     def.relationships = cls.Elements("relationship").Select(r => new RelationshipDef
                     {
                         Name = (string)r.Attribute("name"),
-                        IsMultiple = (string)r.Attribute("type") == "multiple",
                         RelatedType = FindType((string)r.Attribute("relatedAssembly"), (string)r.Attribute("relatedClass")),
                         OrderBy = (string)r.Attribute("orderBy"),
                         RelatedProperties = r.Elements("relatedProperty").Select(rp => new KeyValuePair<string, string>(

@@ -17,7 +17,6 @@ namespace GalvaRa.Controls
     {
         private System.Windows.Forms.Label lblName;
         private System.Windows.Forms.Control input;
-        private TemplateField field;
 
         public FieldDetail()
         {
@@ -31,7 +30,6 @@ namespace GalvaRa.Controls
         public void initialize(TemplateField field, object value, IDictionary<int, IList> DataCollection,
             ArrayList HeaderList, ArrayList TrailerList, int index, DataType dataType)
         {
-            this.field = field;
             lblName.Text = field.TmfName;
 
             switch (field.TmfType)
