@@ -20,12 +20,7 @@ namespace GalvaRa
             LoadChangeLog();
         }
 
-        public string ChangeLog
-        {
-            get { return txtChangeLog.Text; }
-        }
-
-        public void LoadChangeLog()
+        private void LoadChangeLog()
         {
             string response;
             string error;

@@ -24,24 +24,7 @@ namespace GalvaRa
             InitializeComponent();
         }
 
-        public string Email
-        {
-            get { return txtEmail.Text; }
-            set { txtEmail.Text = value; }
-        }
-
-        public string Message
-        {
-            get { return txtMessage.Text; }
-            set { txtMessage.Text = value; }
-        }
-
-        public string Status
-        {
-            get { return lblStatus.Text; }
-        }
-
-        public void SendMail()
+        private void SendMail()
         {
             string response;
             string error;

@@ -552,7 +552,7 @@ namespace GalvaRa
             {
                 MessageBox.Show("Can't save file until you choose Template");
             }
-            else if (grid.Rows.Count <= 0)
+            else if (DataCollection.Count <= 0)
             {
                 MessageBox.Show("Can't create blank file");
             }
@@ -618,7 +618,7 @@ namespace GalvaRa
             {
                 MessageBox.Show("Can't save file with out Template Base");
             }
-            else if (grid.Rows.Count <= 0)
+            else if (DataCollection.Count <= 0)
             {
                 MessageBox.Show("Can't create blank file");
             }
@@ -627,7 +627,7 @@ namespace GalvaRa
                
                 SaveFileDialog sfd = new SaveFileDialog();
                 sfd.FileName = Path.GetFileName(FileName);
-                sfd.Filter =t.TmpFileFormat + "|All files (*.*)|*.*";
+                sfd.Filter =(t.TmpFileFormat ?? "Comma Separated Values (*.csv)|*.csv") + "|All files (*.*)|*.*";
                 if (sfd.ShowDialog() == DialogResult.OK)
                 {
                     FileName = sfd.FileName;
@@ -1536,6 +1536,7 @@ namespace GalvaRa
                 spFind_Temp.Text = "";
                 spReplaceWith_Temp.Text = "";
 
+                if (replaceCount > 0) isDataModified = true;
                 if (replaceCount > 0)MessageBox.Show("Total incidents replaced : " + replaceCount.ToString(), "GalvaRa");
                 else MessageBox.Show("No incidents found", "GalvaRa");
                 refreshGrid();
@@ -1923,7 +1924,6 @@ namespace GalvaRa
                 {
                     DataCollection.Add(int.Parse(NextIndex.ToString()), list);
                     NextIndex++;
-                    QueryHelper.insertInTable(getTemplate(), (int)NextIndex-1, list, TemplateHelper.getDataFieldsByOrder(getTemplate()));
                     // Writing the id into GridID raises this event again, and that pass takes the
                     // existing-record path.
                     grid["GridID", e.RowIndex].Value = (int)NextIndex - 1;
@@ -1950,7 +1950,7 @@ namespace GalvaRa
                             }
                         }
                     }
-                    
+                    QueryHelper.insertInTable(getTemplate(), (int)NextIndex-1, list, TemplateHelper.getDataFieldsByOrder(getTemplate()));
                       
                 }
             }
@@ -2177,12 +2177,13 @@ namespace GalvaRa
             if (cmbTemplates.SelectedItem != null)
             {
                 Template t = (Template)cmbTemplates.SelectedItem;
-                // The copy takes the name, delimiter and deleted flag, and FrmTemplateDetail edits
-                // it before any fields are copied.
+                // The copy takes the name, delimiter, file format and deleted flag, and
+                // FrmTemplateDetail edits it before any fields are copied.
                 Template t1 = new Template();
                 t1.TmpDeleted = t.TmpDeleted;
                 t1.TmpName = t.TmpName;
                 t1.TmpDelimiter = t.TmpDelimiter;                              
+                t1.TmpFileFormat = t.TmpFileFormat;
                 FrmTemplateDetail frmd = new FrmTemplateDetail(GalvaRa.Constants.EntityType.Template, t1);
 
                 if (frmd.ShowDialog() == DialogResult.OK)

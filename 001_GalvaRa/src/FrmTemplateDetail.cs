@@ -18,7 +18,6 @@ namespace GalvaRa
         private System.Windows.Forms.TextBox txtDelimiter;
         private System.Windows.Forms.Label lblFileFormat;
         private System.Windows.Forms.TextBox txtFileFormat;
-        private System.Windows.Forms.Label lblFileFormatHint;
         private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnCancel;
 
@@ -63,7 +62,6 @@ namespace GalvaRa
             this.txtDelimiter = new System.Windows.Forms.TextBox();
             this.lblFileFormat = new System.Windows.Forms.Label();
             this.txtFileFormat = new System.Windows.Forms.TextBox();
-            this.lblFileFormatHint = new System.Windows.Forms.Label();
             this.btnOK = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
@@ -116,15 +114,6 @@ namespace GalvaRa
             this.txtFileFormat.Size = new System.Drawing.Size(300, 20);
             this.txtFileFormat.TabIndex = 5;
             // 
-            // lblFileFormatHint
-            // 
-            this.lblFileFormatHint.AutoSize = true;
-            this.lblFileFormatHint.Location = new System.Drawing.Point(97, 88);
-            this.lblFileFormatHint.Name = "lblFileFormatHint";
-            this.lblFileFormatHint.Size = new System.Drawing.Size(250, 13);
-            this.lblFileFormatHint.TabIndex = 6;
-            this.lblFileFormatHint.Text = "e.g. Comma Separated Values (*.csv)|*.csv";
-            // 
             // btnOK
             // 
             this.btnOK.Location = new System.Drawing.Point(244, 112);
@@ -154,7 +143,6 @@ namespace GalvaRa
             this.ClientSize = new System.Drawing.Size(414, 149);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnOK);
-            this.Controls.Add(this.lblFileFormatHint);
             this.Controls.Add(this.txtFileFormat);
             this.Controls.Add(this.lblFileFormat);
             this.Controls.Add(this.txtDelimiter);

@@ -306,6 +306,7 @@ namespace GalvaRa
                 newTmpl.TmpDeleted = tmpl.TmpDeleted;
                 newTmpl.TmpName = tmpl.TmpName;
                 newTmpl.TmpDelimiter = tmpl.TmpDelimiter;
+                newTmpl.TmpFileFormat = tmpl.TmpFileFormat;
                     
                 // The copy opens in edit mode with the source's name. Fields are copied only if
                 // the dialog returns OK, and each points at newTmpl.TmpId as it stands at that

@@ -207,7 +207,7 @@ namespace GalvaRa.Helpers
                 int end = start + batchCount - 1;
 
                 // Caps the last batch. For 1203 rows, batch 2 covers 1000 to 1202.
-                if (count < end) end = count - 1;
+                if (count <= end) end = count - 1;
                 if (start > end) return;
 
                 loadBatch(tmpObj, dataList, start, end, tmfList);

@@ -21,7 +21,6 @@ namespace Habanero.BO.ClassDefinition
     public class RelationshipDef
     {
         public string Name { get; internal set; }
-        public Type RelatedType { get; internal set; }
         public string OrderBy { get; internal set; }
         /// <summary>Pairs of (own property, related class's property) that join the two.</summary>
         public List<KeyValuePair<string, string>> RelatedProperties { get; internal set; }
@@ -58,7 +57,6 @@ namespace Habanero.BO.ClassDefinition
                     def.relationships = cls.Elements("relationship").Select(r => new RelationshipDef
                     {
                         Name = (string)r.Attribute("name"),
-                        RelatedType = FindType((string)r.Attribute("relatedAssembly"), (string)r.Attribute("relatedClass")),
                         OrderBy = (string)r.Attribute("orderBy"),
                         RelatedProperties = r.Elements("relatedProperty").Select(rp => new KeyValuePair<string, string>(
                             (string)rp.Attribute("property"), (string)rp.Attribute("relatedProperty"))).ToList()

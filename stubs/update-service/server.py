@@ -7,7 +7,6 @@ absolute URLs (GET http://services.example/getVersion.php?... HTTP/1.1) or plain
 """
 import argparse
 import os
-import sys
 from http.server import BaseHTTPRequestHandler, HTTPServer
 from urllib.parse import parse_qsl, quote, unquote, urlsplit
 
@@ -61,8 +60,7 @@ class Handler(BaseHTTPRequestHandler):
         self.send_header("Content-Type", ctype)
         self.send_header("Content-Length", str(len(body)))
         self.end_headers()
-        if self.command != "HEAD":
-            self.wfile.write(body)
+        self.wfile.write(body)
 
     def do_GET(self):
         parts = urlsplit(self.path)  # works for absolute URLs and plain paths
@@ -80,17 +78,12 @@ class Handler(BaseHTTPRequestHandler):
         else:
             self.send(404, b"not found")
 
-    do_HEAD = do_GET
-
-    def log_message(self, fmt, *args):
-        sys.stderr.write("update-service: %s\n" % (fmt % args))
-
 
 def main():
     global ARGS
     p = argparse.ArgumentParser(description=__doc__)
     p.add_argument("--port", type=int, required=True)
-    p.add_argument("--version", default="1.1", help="newest version number offered")
+    p.add_argument("--version", required=True, help="newest version number offered")
     p.add_argument("--files", help="folder of download files")
     p.add_argument("--changelog", help="change-log text file (UTF-8)")
     p.add_argument("--mail", help="file the mails are appended to")

@@ -35,7 +35,19 @@ namespace GalvaRa.Tests
 
         private T Get<T>(string name)
         {
-            return (T)typeof(FrmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            return Get<T>(form, name);
+        }
+
+        /// <summary>A private field of a form or control, e.g. one of its controls.</summary>
+        internal static T Get<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>A private method without parameters of a form or control.</summary>
+        internal static void CallPrivate(object owner, string name)
+        {
+            owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, null);
         }
 
         private void Set(string name, object value)
@@ -157,7 +169,8 @@ namespace GalvaRa.Tests
             Assert.That(Records.Count, Is.EqualTo(1));
             Assert.That(Records[1][2], Is.EqualTo("10"));
             Assert.That(Grid.Rows[0].Cells[2].Value, Is.EqualTo("10"));
-            Assert.That(TableRows(), Is.EqualTo(1));
+            Assert.That(DatabaseConnection.CurrentConnection.LoadDataTable("SELECT Seq FROM "
+                + QueryHelper.getDBName(template.TmpName)).Rows.Cast<System.Data.DataRow>().Select(r => r[0]), Is.EqualTo(new[] { "10" }));
         }
 
         [Test]
@@ -194,8 +207,8 @@ namespace GalvaRa.Tests
 
             Assert.That(Get<TabControl>("tabView").TabPages.Contains(Get<TabPage>("tabAdvancedView")), Is.True);
             AdvancedView advancedView = Get<AdvancedView>("advancedView1");
-            advancedView.RunQuery();
-            Assert.That(advancedView.Status, Is.EqualTo("2 row(s)"));
+            CallPrivate(advancedView, "RunQuery");
+            Assert.That(Get<Label>(advancedView, "lblStatus").Text, Is.EqualTo("2 row(s)"));
 
             string output = Path.GetTempFileName();
             Set("FileName", output);
@@ -234,6 +247,9 @@ namespace GalvaRa.Tests
             Call("refreshGrid");
             Assert.That(ShownRows, Is.EqualTo(3));
 
+            Get<TextBox>("spFind_Temp").Text = "Bob";
+            Call("refreshGrid");
+            Assert.That(ShownRows, Is.EqualTo(1));
             Click("searchPanelToolStripMenuItem_Click");
             Assert.That(ShownRows, Is.EqualTo(3));
         }

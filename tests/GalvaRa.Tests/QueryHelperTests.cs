@@ -59,5 +59,17 @@ namespace GalvaRa.Tests
             Assert.That(Convert.ToInt32(row[0]), Is.EqualTo(1203));
             Assert.That(Convert.ToInt32(row[1]), Is.EqualTo(2406));
         }
+
+        [Test]
+        public void LoadToDBLoadsALastBatchOfOneLessThanFull()
+        {
+            Template t = TestDatabase.NewTemplate("Data:Name:String");
+            QueryHelper.createTable(t);
+            IDictionary<int, IList> records = new Dictionary<int, IList>();
+            for (int i = 1; i <= 499; i++) records.Add(i, new ArrayList { (decimal)i, "n" + i });
+            QueryHelper.loadToDB(t, (IDictionary)records);
+
+            Assert.That(Convert.ToInt32(Query("SELECT COUNT(*) FROM " + QueryHelper.getDBName(t.TmpName)).Rows[0][0]), Is.EqualTo(499));
+        }
     }
 }

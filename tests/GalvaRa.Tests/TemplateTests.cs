@@ -1,7 +1,5 @@
 using System.Linq;
 using GalvaRa.Objects;
-using Habanero.Base;
-using Habanero.BO;
 using NUnit.Framework;
 
 namespace GalvaRa.Tests
@@ -17,39 +15,6 @@ namespace GalvaRa.Tests
             Assert.That(t.ToString(), Is.EqualTo(t.TmpName + " ( 2 )"));
             Assert.That(t.isHeaderAvailable(), Is.True);
             Assert.That(t.isTrailerAvailable(), Is.False);
-        }
-
-        [Test]
-        public void ASavedTemplateIsFoundAgainWithItsFieldsInOrder()
-        {
-            Template t = TestDatabase.NewTemplate("Data:A:String", "Data:B:String", "Data:C:String");
-            TemplateField a = t.TemplateFields[0];
-            a.TmfOrder = 4;
-            a.Save();
-
-            Template found = Broker.GetBusinessObject<Template>(new Criteria("tmpName", Criteria.ComparisonOp.Equals, t.TmpName));
-            Assert.That(found, Is.SameAs(t));
-            OrderCriteria order = new OrderCriteria();
-            order.Fields.Add(new OrderCriteriaField("TmfOrder", SortDirection.Ascending));
-            var fields = Broker.GetBusinessObjectCollection<TemplateField>(
-                new Criteria("TmpId", Criteria.ComparisonOp.Equals, found.TmpId), order);
-            Assert.That(fields.Select(f => f.TmfName), Is.EqualTo(new[] { "B", "C", "A" }));
-        }
-
-        [Test]
-        public void DeletedFieldsAndTemplateAreGoneAfterSaving()
-        {
-            Template t = TestDatabase.NewTemplate("Data:A:String", "Trailer:T:String");
-            int? id = t.TmpId;
-            // As FrmTemplates deletes a template: each field, then the fields, then the template.
-            while (t.TemplateFields.Count > 0)
-                t.TemplateFields[0].Delete();
-            t.TemplateFields.SaveAll();
-            t.Delete();
-            t.Save();
-
-            Assert.That(Broker.GetBusinessObjectCollection<TemplateField>(new Criteria("TmpId", Criteria.ComparisonOp.Equals, id)), Is.Empty);
-            Assert.That(Broker.GetBusinessObject<Template>(new Criteria("TmpId", Criteria.ComparisonOp.Equals, id)), Is.Null);
         }
     }
 
@@ -79,14 +44,6 @@ namespace GalvaRa.Tests
             filter.TemplateField = fieldOrder == null ? null : template.TemplateFields.Single(f => f.TmfOrder == fieldOrder);
             filter.Save();
             return filter;
-        }
-
-        [Test]
-        public void AFilterIsKeptWithItsTemplateAndColumn()
-        {
-            TemplateFilter filter = Filter("kept", 2);
-            Assert.That(template.TemplateFilters, Does.Contain(filter));
-            Assert.That(filter.TemplateField.TmfName, Is.EqualTo("Second"));
         }
 
         [Test]

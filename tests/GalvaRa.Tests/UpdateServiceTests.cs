@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Windows.Forms;
 using NUnit.Framework;
 
 namespace GalvaRa.Tests
@@ -96,10 +97,10 @@ namespace GalvaRa.Tests
             Through(newerPort);
             using (FrmMail mail = new FrmMail())
             {
-                mail.Email = "ann@example.org";
-                mail.Message = "Hello & thanks\r\n100% sure";
-                mail.SendMail();
-                Assert.That(mail.Status, Is.EqualTo("Your message has been sent"));
+                FrmMainTests.Get<TextBox>(mail, "txtEmail").Text = "ann@example.org";
+                FrmMainTests.Get<TextBox>(mail, "txtMessage").Text = "Hello & thanks\r\n100% sure";
+                FrmMainTests.CallPrivate(mail, "SendMail");
+                Assert.That(FrmMainTests.Get<Label>(mail, "lblStatus").Text, Is.EqualTo("Your message has been sent"));
             }
             string sent = File.ReadAllText(Path.Combine(folder, "mail.txt"));
             Assert.That(sent, Does.Contain("email: ann@example.org"));
@@ -108,8 +109,8 @@ namespace GalvaRa.Tests
             Through(FreePort());
             using (FrmMail mail = new FrmMail())
             {
-                mail.SendMail();
-                Assert.That(mail.Status, Is.EqualTo("Please check your internet connection"));
+                FrmMainTests.CallPrivate(mail, "SendMail");
+                Assert.That(FrmMainTests.Get<Label>(mail, "lblStatus").Text, Is.EqualTo("Please check your internet connection"));
             }
         }
 
@@ -118,7 +119,7 @@ namespace GalvaRa.Tests
         {
             Through(newerPort);
             using (FrmChangeLog changeLog = new FrmChangeLog())
-                Assert.That(changeLog.ChangeLog, Is.EqualTo("v1.1" + Environment.NewLine + "Faster loading" + Environment.NewLine));
+                Assert.That(FrmMainTests.Get<TextBox>(changeLog, "txtChangeLog").Text, Is.EqualTo("v1.1" + Environment.NewLine + "Faster loading" + Environment.NewLine));
         }
     }
 }

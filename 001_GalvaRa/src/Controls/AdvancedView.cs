@@ -26,22 +26,6 @@ namespace GalvaRa.Controls
         }
 
         /// <summary>
-        /// The grid that shows the last result.
-        /// </summary>
-        public DataGridView Result
-        {
-            get { return dgvResult; }
-        }
-
-        /// <summary>
-        /// The row count of the last query, or the message of its error.
-        /// </summary>
-        public string Status
-        {
-            get { return lblStatus.Text; }
-        }
-
-        /// <summary>
         /// Starts a fresh query over the template's table and clears the last result.
         /// </summary>
         public void Initialize(Template template)
@@ -55,7 +39,7 @@ namespace GalvaRa.Controls
         /// Runs the query text and shows its rows; a failing query leaves an empty grid and its
         /// message in the status label.
         /// </summary>
-        public void RunQuery()
+        private void RunQuery()
         {
             try
             {

@@ -14,7 +14,6 @@ namespace GalvaRa.Controls
 
         private System.Windows.Forms.Label lblPrompt;
         private System.Windows.Forms.TextBox txtValue;
-        private System.Windows.Forms.Label lblError;
         private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnCancel;
 
@@ -56,7 +55,6 @@ namespace GalvaRa.Controls
             else
             {
                 // The dialog stays open until a whole number is entered or it is cancelled.
-                lblError.Text = "Please enter a whole number.";
                 txtValue.Focus();
                 txtValue.SelectAll();
             }
@@ -66,7 +64,6 @@ namespace GalvaRa.Controls
         {
             this.lblPrompt = new System.Windows.Forms.Label();
             this.txtValue = new System.Windows.Forms.TextBox();
-            this.lblError = new System.Windows.Forms.Label();
             this.btnOK = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
@@ -86,14 +83,6 @@ namespace GalvaRa.Controls
             this.txtValue.Name = "txtValue";
             this.txtValue.Size = new System.Drawing.Size(237, 20);
             this.txtValue.TabIndex = 1;
-            // 
-            // lblError
-            // 
-            this.lblError.ForeColor = System.Drawing.Color.Red;
-            this.lblError.Location = new System.Drawing.Point(12, 58);
-            this.lblError.Name = "lblError";
-            this.lblError.Size = new System.Drawing.Size(240, 16);
-            this.lblError.TabIndex = 2;
             // 
             // btnOK
             // 
@@ -122,7 +111,6 @@ namespace GalvaRa.Controls
             this.ClientSize = new System.Drawing.Size(264, 116);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnOK);
-            this.Controls.Add(this.lblError);
             this.Controls.Add(this.txtValue);
             this.Controls.Add(this.lblPrompt);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
