@@ -1536,8 +1536,11 @@ namespace GalvaRa
                 spFind_Temp.Text = "";
                 spReplaceWith_Temp.Text = "";
 
-                if (replaceCount > 0) isDataModified = true;
-                if (replaceCount > 0)MessageBox.Show("Total incidents replaced : " + replaceCount.ToString(), "GalvaRa");
+                if (replaceCount > 0)
+                {
+                    isDataModified = true;
+                    MessageBox.Show("Total incidents replaced : " + replaceCount.ToString(), "GalvaRa");
+                }
                 else MessageBox.Show("No incidents found", "GalvaRa");
                 refreshGrid();
                 updateStatus();

@@ -44,10 +44,11 @@ namespace GalvaRa.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
-        /// <summary>A private method without parameters of a form or control.</summary>
-        internal static void CallPrivate(object owner, string name)
+        /// <summary>A method of a form or control, found by its name and number of parameters.</summary>
+        internal static void CallOn(object owner, string name, params object[] args)
         {
-            owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, null);
+            owner.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
+                .Single(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(owner, args);
         }
 
         private void Set(string name, object value)
@@ -57,8 +58,7 @@ namespace GalvaRa.Tests
 
         private void Call(string name, params object[] args)
         {
-            typeof(FrmMain).GetMethods(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
-                .Single(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(form, args);
+            CallOn(form, name, args);
         }
 
         private void Click(string handler)
@@ -207,7 +207,7 @@ namespace GalvaRa.Tests
 
             Assert.That(Get<TabControl>("tabView").TabPages.Contains(Get<TabPage>("tabAdvancedView")), Is.True);
             AdvancedView advancedView = Get<AdvancedView>("advancedView1");
-            CallPrivate(advancedView, "RunQuery");
+            CallOn(advancedView, "RunQuery");
             Assert.That(Get<Label>(advancedView, "lblStatus").Text, Is.EqualTo("2 row(s)"));
 
             string output = Path.GetTempFileName();

@@ -46,16 +46,21 @@ namespace GalvaRa.Tests
                 Is.EqualTo(new[] { "2", "Lee", "4", "1", "2026-05-06 00:00:00.000", "Open" }));
         }
 
-        [Test]
-        public void LoadToDBLoadsMoreRowsThanOneBatch()
+        /// <summary>Loads records 1..count (Name "n1", Amount 2, ...) with loadToDB; gives COUNT(*) and MAX(Amount).</summary>
+        private static DataRow LoadRecords(int count)
         {
             Template t = TestDatabase.NewTemplate("Data:Name:String", "Data:Amount:Number");
             QueryHelper.createTable(t);
             IDictionary<int, IList> records = new Dictionary<int, IList>();
-            for (int i = 1; i <= 1203; i++) records.Add(i, new ArrayList { (decimal)i, "n" + i, (decimal)i * 2 });
+            for (int i = 1; i <= count; i++) records.Add(i, new ArrayList { (decimal)i, "n" + i, (decimal)i * 2 });
             QueryHelper.loadToDB(t, (IDictionary)records);
+            return Query("SELECT COUNT(*), MAX(Amount) FROM " + QueryHelper.getDBName(t.TmpName)).Rows[0];
+        }
 
-            DataRow row = Query("SELECT COUNT(*), MAX(Amount) FROM " + QueryHelper.getDBName(t.TmpName)).Rows[0];
+        [Test]
+        public void LoadToDBLoadsMoreRowsThanOneBatch()
+        {
+            DataRow row = LoadRecords(1203);
             Assert.That(Convert.ToInt32(row[0]), Is.EqualTo(1203));
             Assert.That(Convert.ToInt32(row[1]), Is.EqualTo(2406));
         }
@@ -63,13 +68,7 @@ namespace GalvaRa.Tests
         [Test]
         public void LoadToDBLoadsALastBatchOfOneLessThanFull()
         {
-            Template t = TestDatabase.NewTemplate("Data:Name:String");
-            QueryHelper.createTable(t);
-            IDictionary<int, IList> records = new Dictionary<int, IList>();
-            for (int i = 1; i <= 499; i++) records.Add(i, new ArrayList { (decimal)i, "n" + i });
-            QueryHelper.loadToDB(t, (IDictionary)records);
-
-            Assert.That(Convert.ToInt32(Query("SELECT COUNT(*) FROM " + QueryHelper.getDBName(t.TmpName)).Rows[0][0]), Is.EqualTo(499));
+            Assert.That(Convert.ToInt32(LoadRecords(499)[0]), Is.EqualTo(499));
         }
     }
 }

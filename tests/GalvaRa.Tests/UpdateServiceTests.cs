@@ -99,7 +99,7 @@ namespace GalvaRa.Tests
             {
                 FrmMainTests.Get<TextBox>(mail, "txtEmail").Text = "ann@example.org";
                 FrmMainTests.Get<TextBox>(mail, "txtMessage").Text = "Hello & thanks\r\n100% sure";
-                FrmMainTests.CallPrivate(mail, "SendMail");
+                FrmMainTests.CallOn(mail, "SendMail");
                 Assert.That(FrmMainTests.Get<Label>(mail, "lblStatus").Text, Is.EqualTo("Your message has been sent"));
             }
             string sent = File.ReadAllText(Path.Combine(folder, "mail.txt"));
@@ -109,7 +109,7 @@ namespace GalvaRa.Tests
             Through(FreePort());
             using (FrmMail mail = new FrmMail())
             {
-                FrmMainTests.CallPrivate(mail, "SendMail");
+                FrmMainTests.CallOn(mail, "SendMail");
                 Assert.That(FrmMainTests.Get<Label>(mail, "lblStatus").Text, Is.EqualTo("Please check your internet connection"));
             }
         }
