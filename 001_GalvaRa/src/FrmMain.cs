@@ -82,8 +82,10 @@ namespace GalvaRa
                 {
                    saveToolStripMenuItem_Click(this, null);
                    // The save handler leaves isDataModified set when it refuses to save or the
-                   // dialog is cancelled, and in that case exit is abandoned.
+                   // dialog is cancelled, and in that case exit is abandoned. Otherwise exit waits
+                   // until FileSaver has written the file.
                    if (isDataModified) return;
+                   while (FileSaver.IsBusy) System.Windows.Forms.Application.DoEvents();
                 }
             }
             System.Windows.Forms.Application.Exit();

@@ -84,8 +84,21 @@ namespace Habanero.UI
     /// <summary>A grid column whose cells hold decimal values.</summary>
     public class DataGridViewNumericUpDownColumn : DataGridViewColumn
     {
-        public DataGridViewNumericUpDownColumn() : base(new Habanero.UI.Win.TypedCell(typeof(decimal)))
+        public DataGridViewNumericUpDownColumn() : base(new NumericUpDownCell())
         {
+        }
+    }
+
+    /// <summary>As an up-down control is never empty, a cell of a new row holds 0.</summary>
+    internal class NumericUpDownCell : Habanero.UI.Win.TypedCell
+    {
+        public NumericUpDownCell() : base(typeof(decimal))
+        {
+        }
+
+        public override object DefaultNewRowValue
+        {
+            get { return 0m; }
         }
     }
 }

@@ -161,14 +161,16 @@ namespace GalvaRa.Tests
         [Test]
         public void ARecordTypedInTheGridIsAddedWithItsFunctionComputed()
         {
-            Open("Data:Name:String", "Data:Seq:Function:Sequence|10");
+            // Age, a Number, is left empty and holds 0, as an up-down control would.
+            Open("Data:Name:String", "Data:Age:Number", "Data:Seq:Function:Sequence|10");
             Grid.CurrentCell = Grid[1, Grid.NewRowIndex];
             Grid.BeginEdit(false);
             Grid.EditingControl.Text = "Zed";
             Grid.EndEdit();
             Assert.That(Records.Count, Is.EqualTo(1));
-            Assert.That(Records[1][2], Is.EqualTo("10"));
-            Assert.That(Grid.Rows[0].Cells[2].Value, Is.EqualTo("10"));
+            Assert.That(Records[1][2], Is.EqualTo(0m));
+            Assert.That(Records[1][3], Is.EqualTo("10"));
+            Assert.That(Grid.Rows[0].Cells[3].Value, Is.EqualTo("10"));
             Assert.That(DatabaseConnection.CurrentConnection.LoadDataTable("SELECT Seq FROM "
                 + QueryHelper.getDBName(template.TmpName)).Rows.Cast<System.Data.DataRow>().Select(r => r[0]), Is.EqualTo(new[] { "10" }));
         }

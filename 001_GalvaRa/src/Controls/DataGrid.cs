@@ -7,7 +7,8 @@ namespace GalvaRa.Controls
     /// The records grid of the main window. It behaves as the grid does on .NET where Mono's
     /// differs: adding a row with its values raises no CellValueChanged (FrmMain would take them
     /// for values typed into the grid), a value typed into the new row is reported once the row
-    /// holds it, and a cell is found by its column's name ignoring case.
+    /// holds it, the other cells of that row hold their defaults, and a cell is found by its
+    /// column's name ignoring case.
     /// </summary>
     public class DataGrid : DataGridView
     {
@@ -45,7 +46,16 @@ namespace GalvaRa.Controls
             base.OnUserAddedRow(e);
             DataGridViewCellEventArgs change = newRowChange;
             newRowChange = null;
-            if (change != null && change.RowIndex < NewRowIndex) base.OnCellValueChanged(change);
+            if (change != null && change.RowIndex < NewRowIndex)
+            {
+                // Mono leaves the other cells of the added row empty where .NET gives them their
+                // defaults.
+                isAddingRow = true;
+                foreach (DataGridViewCell cell in Rows[change.RowIndex].Cells)
+                    if (cell.Value == null) cell.Value = cell.DefaultNewRowValue;
+                isAddingRow = false;
+                base.OnCellValueChanged(change);
+            }
         }
 
         private class RowCollection : DataGridViewRowCollection
