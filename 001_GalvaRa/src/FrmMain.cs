@@ -82,10 +82,12 @@ namespace GalvaRa
                 {
                    saveToolStripMenuItem_Click(this, null);
                    // The save handler leaves isDataModified set when it refuses to save or the
-                   // dialog is cancelled, and in that case exit is abandoned. Otherwise exit waits
-                   // until FileSaver has written the file.
+                   // dialog is cancelled, and FileSaver sets it again when the file can't be
+                   // written; in those cases exit is abandoned. Otherwise exit waits until
+                   // FileSaver has written the file.
                    if (isDataModified) return;
                    while (FileSaver.IsBusy) System.Windows.Forms.Application.DoEvents();
+                   if (isDataModified) return;
                 }
             }
             System.Windows.Forms.Application.Exit();
@@ -588,8 +590,9 @@ namespace GalvaRa
                 }
                 saveAsToolStripMenuItem.Enabled = true;
                 isSaveAsEnabled = saveAsToolStripMenuItem.Enabled;
-                // isDataModified is cleared before the save starts. FileSaver runs asynchronously,
-                // so this handler returns before the file is written.
+                // isDataModified is cleared before the save starts, and set again if the file
+                // can't be written. FileSaver runs asynchronously, so this handler returns before
+                // the file is written.
                 isDataModified = false;
                 SaveFile(FileName, t);
             }
@@ -1156,6 +1159,11 @@ namespace GalvaRa
         {
             LoadFileProgress.Visible = false;
             RecordProgressLbl.Visible = false;
+            if (e.Error != null)
+            {
+                isDataModified = true;
+                MessageBox.Show("Unable to save the file.\n\n" + e.Error.Message, "GalvaRa");
+            }
 
             saveToolStripMenuItem.Enabled = true;
             newToolStripMenuItem.Enabled = true;

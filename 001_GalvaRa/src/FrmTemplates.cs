@@ -839,7 +839,10 @@ namespace GalvaRa
                 else
                 {
                     // This is not expected because the delimiter and template name should be specified before any fields defenitions
-                    if (tmpl == null) continue;
+                    // Lines that are not fields with a numeric order, such as blank lines, are
+                    // skipped too.
+                    int order;
+                    if (tmpl == null || tkns.Length < 5 || !int.TryParse(tkns[3], out order)) continue;
 
                     // Check anyway and assign default values
                     if (tmpl.TmpDelimiter == null)
@@ -860,10 +863,7 @@ namespace GalvaRa
                     tmpfld.TmfFieldType = tkns[0];
                     tmpfld.TmfFormat = tkns[1];
                     tmpfld.TmfName = tkns[2];
-                    // Field lines need at least five tokens and a numeric order. A short line,
-                    // including a blank line once a template is open, throws
-                    // IndexOutOfRangeException, and a non-numeric order throws FormatException.
-                    tmpfld.TmfOrder = int.Parse(tkns[3]);
+                    tmpfld.TmfOrder = order;
                     tmpfld.TmfType = tkns[4];
                     tmpfld.TmpId = tmpl.TmpId;
                     tmpfld.Save();

@@ -26,9 +26,9 @@ namespace GalvaRa
 
             if (remoteversionText != "" && remoteversionText != "error")
             {
-                double remoteversion = double.Parse(remoteversionText);
-                string versionText = Assembly.GetExecutingAssembly().GetName().Version.Major + "." + Assembly.GetExecutingAssembly().GetName().Version.Minor + Assembly.GetExecutingAssembly().GetName().Version.Build;
-                double currVersion = double.Parse(versionText);
+                System.Version remoteversion = new System.Version(remoteversionText);
+                string versionText = getVersion();
+                System.Version currVersion = new System.Version(versionText);
                 if (remoteversion > currVersion)
                 {
                     if (MessageBox.Show("New Version " + remoteversion.ToString() + " is available.\nDo you want to upgrade now?", "GalvaRa", MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -65,9 +65,9 @@ namespace GalvaRa
 
             if (remoteversionText != "" && remoteversionText != "error")
             {
-                double remoteversion = double.Parse(remoteversionText);
-                string versionText = Assembly.GetExecutingAssembly().GetName().Version.Major + "." + Assembly.GetExecutingAssembly().GetName().Version.Minor + Assembly.GetExecutingAssembly().GetName().Version.Build;
-                double currVersion = double.Parse(versionText);
+                System.Version remoteversion = new System.Version(remoteversionText);
+                string versionText = getVersion();
+                System.Version currVersion = new System.Version(versionText);
                 if (remoteversion > currVersion)
                 {
                     return true;

@@ -23,19 +23,21 @@ namespace GalvaRa.Helpers
 
                 // Non-success statuses usually throw here, so the catch below reports them; the
                 // else branch covers other non-200 replies.
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                if (response.StatusCode == HttpStatusCode.OK)
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                 {
-                    System.IO.StreamReader myReader = new System.IO.StreamReader(response.GetResponseStream());
-                    responsedata = myReader.ReadToEnd();
-                    myReader.Close();
+                    if (response.StatusCode == HttpStatusCode.OK)
+                    {
+                        System.IO.StreamReader myReader = new System.IO.StreamReader(response.GetResponseStream());
+                        responsedata = myReader.ReadToEnd();
+                        myReader.Close();
 
-                    return true;
-                }
-                else
-                {
-                    errorMessage = "HTTP response status was not 200 OK.";
-                    return false;
+                        return true;
+                    }
+                    else
+                    {
+                        errorMessage = "HTTP response status was not 200 OK.";
+                        return false;
+                    }
                 }
             }
             catch(Exception ex)

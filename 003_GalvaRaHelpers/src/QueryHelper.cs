@@ -15,8 +15,8 @@ namespace GalvaRa.Helpers
 
         
         /// <summary>
-        /// Turns a user-given name into a table or column name, e.g. " My Sheet.v2 " becomes
-        /// "My_Sheetv2". Different names can map to the same result.
+        /// Turns a user-given name into a quoted table or column name, e.g. " My Sheet-v2 " becomes
+        /// "My_Sheet-v2" with its double quotes. Different names can map to the same result.
         /// </summary>
         public static string getDBName(string name)
         {
@@ -27,7 +27,7 @@ namespace GalvaRa.Helpers
             dBName = System.Text.RegularExpressions.Regex.Replace(dBName, @"[^\w\.@-]", "");
             dBName = dBName.Replace(".", "");
 
-            return dBName;
+            return "\"" + dBName + "\"";
         }
 
         //create table

@@ -8,10 +8,10 @@ namespace GalvaRa.Objects {
         public static string GetClassDefsXml() {
             // The resource name must match the embedded file's namespace-qualified name; if it
             // does not match, the stream is null and the reader constructor throws.
-            System.IO.StreamReader sr = new System.IO.StreamReader(
+            using (System.IO.StreamReader sr = new System.IO.StreamReader(
                 typeof(BOBroker).Assembly.GetManifestResourceStream(
-                "GalvaRa.Objects.ClassDefs.xml"));
-            return sr.ReadToEnd();
+                "GalvaRa.Objects.ClassDefs.xml")))
+                return sr.ReadToEnd();
         }
     }
 

@@ -281,9 +281,13 @@ namespace GalvaRa.Tests
         }
 
         [Test]
-        public void NewClearsTheRecords()
+        public void NewClearsTheRecordsAndCutIsNotExit()
         {
             Open("Data:Name:String");
+            // Ctrl+X in the find box is left to the box, where it cuts.
+            object[] key = { Message.Create(Get<TextBox>("spFind_Temp").Handle, 0x100, (IntPtr)Keys.X, IntPtr.Zero), Keys.Control | Keys.X };
+            Assert.That(typeof(Form).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, key), Is.False);
+
             AddRecord("Ann");
             Click("newToolStripMenuItem_Click");
             Assert.That(Records, Is.Empty);

@@ -22,18 +22,19 @@ namespace GalvaRa.Tests
         [Test]
         public void GetDBNameMakesATableName()
         {
-            Assert.That(QueryHelper.getDBName(" My Sheet.v2 "), Is.EqualTo("My_Sheetv2"));
+            Assert.That(QueryHelper.getDBName(" My Sheet.v2 "), Is.EqualTo("\"My_Sheetv2\""));
         }
 
         [Test]
         public void RecordsAreInsertedUpdatedAndDeleted()
         {
             Template t = TestDatabase.NewTemplate("Header:Batch:String", "Data:Name:String", "Data:Amount:Number",
-                "Data:Paid:Boolean", "Data:Due:Date:dd/MM/yyyy", "Data:State:Enum:Open/Closed");
+                "Data:Paid:Boolean", "Data:Due:Date:dd/MM/yyyy", "Data:Order-State:Enum:Open/Closed");
+            t.TmpName += "-Q1@HQ";
             string table = QueryHelper.getDBName(t.TmpName);
             QueryHelper.createTable(t);
             Assert.That(Query("PRAGMA table_info(" + table + ")").Rows.Cast<DataRow>().Select(r => r["name"]),
-                Is.EqualTo(new[] { "id", "Name", "Amount", "Paid", "Due", "State" }));
+                Is.EqualTo(new[] { "id", "Name", "Amount", "Paid", "Due", "Order-State" }));
 
             var fields = TemplateHelper.getDataFieldsByOrder(t);
             QueryHelper.insertInTable(t, 1, new ArrayList { 1m, "O'Brien", 12.5m, true, new DateTime(2026, 3, 4), "Open" }, fields);

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -87,6 +88,17 @@ namespace GalvaRa.Tests
             Assert.That(UpgradeHelper.checkForUpdate(), Is.True);
             Through(olderPort);
             Assert.That(UpgradeHelper.checkForUpdate(), Is.False);
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Through(newerPort);
+                Assert.That(UpgradeHelper.checkForUpdate(), Is.True);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
             Through(FreePort());
             Assert.That(UpgradeHelper.checkForUpdate(), Is.False);
         }

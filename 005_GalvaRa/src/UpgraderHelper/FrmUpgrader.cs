@@ -29,7 +29,7 @@ namespace GalvaRa.UpgraderHelper
             string uName = SystemInformation.UserDomainName + "|" + SystemInformation.UserName+"|"+DateTime.Now;
             
             HttpHelper.httpRequest("http://services.example/getVersion.php?action=upgradefiles&uname=" + uName + "&v=" + getVersion(), out sFile, out sError);
-            if (sFile != "")
+            if (sFile != "" && sFile != "error")
             {
                 string[] files = sFile.Split('\n');
                 WebClient webClient = new WebClient();
@@ -50,6 +50,7 @@ namespace GalvaRa.UpgraderHelper
                         {
 
                             MessageBox.Show("Unable to Download File.\n\n" + file, "Upgrade Error");
+                            webClient.Dispose();
                             completeDownload n = new completeDownload(completeDownloadNow);
                             this.BeginInvoke(n, false);
                             return;
@@ -58,6 +59,7 @@ namespace GalvaRa.UpgraderHelper
                         this.BeginInvoke(p, new object[] { i * 100 / files.Length });
                     }
                 }
+                webClient.Dispose();
 
                 completeDownload d = new completeDownload(completeDownloadNow);
                 this.BeginInvoke(d, new object[] { true });
@@ -92,7 +94,7 @@ namespace GalvaRa.UpgraderHelper
         {
             if (isSuccess)
             {
-                Process p = Process.Start(Application.StartupPath + "\\UpgradedFiles\\GalvaRa.Upgrader.exe", "copy");
+                Process p = Process.Start(Path.Combine(Application.StartupPath, "UpgradedFiles", "GalvaRa.Upgrader.exe"), "copy");
                 Application.Exit();
             }
             else
@@ -104,8 +106,10 @@ namespace GalvaRa.UpgraderHelper
         public void CopyFiles()
         {
             Thread.Sleep(5000);
+            // The main program may take longer to exit and release its files, so wait for it too.
+            foreach (Process running in Process.GetProcessesByName("GalvaRa")) running.WaitForExit();
             String[] updatedFiles = Directory.GetFiles(Application.StartupPath);
-            string saveLocation = Application.StartupPath.Substring(0, Application.StartupPath.Length - Application.StartupPath.Split('\\')[Application.StartupPath.Split('\\').Length - 1].Length);
+            string saveLocation = Path.GetDirectoryName(Application.StartupPath);
             int i = 0;
             foreach (string file in updatedFiles)
             {
@@ -113,7 +117,7 @@ namespace GalvaRa.UpgraderHelper
                 File.Copy(file, saveLocation + "\\" + Path.GetFileName(file), true);
                 progress.Value = i * 100 / updatedFiles.Length;
             }
-            Process p = Process.Start(saveLocation + "\\GalvaRa.exe");
+            Process p = Process.Start(Path.Combine(saveLocation, "GalvaRa.exe"));
             Application.Exit();
         }
         public static string getVersion()
