@@ -455,8 +455,8 @@ namespace GalvaRa
                     {
                         FieldDetail cntrl = new FieldDetail();
                         // list[i + 1] skips the id at index 0, and the row index passed is the
-                        // record id.
-                        cntrl.initialize(f, list[i + 1], DataCollection, HeaderList, TrailerList, int.Parse(grid.SelectedRows[0].Cells[0].Value.ToString()), DataType.Data);
+                        // record id less one, the 0-based index that the grid's own calls pass.
+                        cntrl.initialize(f, list[i + 1], DataCollection, HeaderList, TrailerList, int.Parse(grid.SelectedRows[0].Cells[0].Value.ToString()) - 1, DataType.Data);
                         cntrl.Name = "cntrl" + i.ToString();
                         Space.Controls.Add(cntrl);
                         cntrl.Top = i++ * cntrl.Height + i;
@@ -516,6 +516,7 @@ namespace GalvaRa
                     grid.Rows.Remove(grid.SelectedRows[0]);
                 }                
                 btnSave.Enabled = false;
+                isDataModified = true;
             }
             refreshGrid();
         }
@@ -935,6 +936,7 @@ namespace GalvaRa
 
         private void FileLoader_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null) MessageBox.Show("Unable to open the file.\n\n" + e.Error.Message, "GalvaRa");
             //initiated to add all the members of the dataCollection at once using the refreshGrid()
             //which is so much faster than using the delegate invokers
             grid.Rows.Clear();
@@ -945,12 +947,13 @@ namespace GalvaRa
                     grid.Rows.Add(list.ToArray());
             }
 
-            // Once the records are in memory they are handed to DataLoader for
-            // QueryHelper.loadToDB. Advanced View stays removed and the file menu items stay
-            // disabled until DataLoader_RunWorkerCompleted restores them.
+            // Once the records are in memory a copy of the record dictionary is handed to
+            // DataLoader for QueryHelper.loadToDB, so records added meanwhile don't change it under
+            // the worker. Advanced View stays removed and the file menu items stay disabled until
+            // DataLoader_RunWorkerCompleted restores them.
             ArrayList temp = new ArrayList();
             temp.Add(this.CurrentTemplate);
-            temp.Add(DataCollection);
+            temp.Add(new Dictionary<int, IList>(DataCollection));
             tabView.TabPages.Remove(tabAdvancedView);
             // increasing the cancellation capabilty of the loader
             DataLoader.WorkerSupportsCancellation = true;
@@ -1470,13 +1473,14 @@ namespace GalvaRa
                          break;
 
                     case "Enum":
-                        // The value must equal one of the '/'-separated parts exactly. With format
-                        // "Yes/No", "No" is accepted and "no" is rejected.
+                        // The value must equal one of the '/'-separated parts, trimmed as the grid
+                        // and field editor show them. With format "Yes / No", "No" is accepted and
+                        // "no" is rejected.
                         string[] str = fld.TmfFormat.Split('/');
                         bool tmpFlag = false;
                         foreach (string s in str)
                         {
-                            if (s == spReplaceWith_Temp.Text)
+                            if (s.Trim() == spReplaceWith_Temp.Text)
                             {
                                 tmpFlag = true;
                                 break;
@@ -1516,16 +1520,19 @@ namespace GalvaRa
                 // When the search panel is unchecked or Find is empty, isToBeShown returns true
                 // for every record, so the value is replaced in every record.
                 int replaceCount = 0;
+                BusinessObjectCollection<TemplateField> tmfList = TemplateHelper.getDataFieldsByOrder(getTemplate());
                 foreach (ArrayList list in DataCollection.Values)
                 {
                     if (isToBeShown(list.ToArray(),true))
                     {
                         // String values get a case-sensitive substring replace of Find whatever
                         // Case Match says. For example, Find "a" with Replace "b" turns "banana"
-                        // into "bbnbnb". Enum and Number columns take the whole new value.
+                        // into "bbnbnb". With Find empty they take the whole new value, as Enum
+                        // and Number columns always do.
                         switch (fld.TmfType)
                         {
                             case "String":
+                                if (spFind_Temp.Text == "") break;
                                 string val="";
                                 val = (string)list[fld.TmfOrder.Value];
                                 val = val.Replace(spFind_Temp.Text, spReplaceWith_Temp.Text);
@@ -1536,6 +1543,7 @@ namespace GalvaRa
                         }
 
                         list[fld.TmfOrder.Value] = obj;
+                        QueryHelper.updateInTable(getTemplate(), int.Parse(list[0].ToString()), list, tmfList);
                         
                         // This counts records changed, not occurrences, so "banana" above adds
                         // one.
