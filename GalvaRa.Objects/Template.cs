@@ -48,8 +48,8 @@ namespace GalvaRa.Objects {
         /// </summary>
         public override string ToString() {
             int recCount = 0;
-            foreach (TemplateField geField in TemplateFields) {
-                if (geField.TmfFieldType=="Data") recCount++; 
+            foreach (TemplateField field in TemplateFields) {
+                if (field.TmfFieldType=="Data") recCount++; 
             }
 
 
@@ -63,11 +63,11 @@ namespace GalvaRa.Objects {
         public bool isHeaderAvailable() {
             OrderCriteria orderBySeq = new OrderCriteria();
             orderBySeq.Fields.Add(new OrderCriteriaField("TmfOrder", SortDirection.Ascending));
-            BusinessObjectCollection<TemplateField> tFieldFile = Broker.GetBusinessObjectCollection<TemplateField>
+            BusinessObjectCollection<TemplateField> fields = Broker.GetBusinessObjectCollection<TemplateField>
                 (new Criteria(new Criteria("TmpId", Criteria.ComparisonOp.Equals, this.TmpId), Criteria.LogicalOp.And,
                 new Criteria("TmfFieldType", Criteria.ComparisonOp.Equals, "Header")), orderBySeq);
 
-            if (tFieldFile.Count > 0) return true;
+            if (fields.Count > 0) return true;
             return false;
         }
 
@@ -77,11 +77,11 @@ namespace GalvaRa.Objects {
         public bool isTrailerAvailable() {
             OrderCriteria orderBySeq = new OrderCriteria();
             orderBySeq.Fields.Add(new OrderCriteriaField("TmfOrder", SortDirection.Ascending));
-            BusinessObjectCollection<TemplateField> tFieldFile = Broker.GetBusinessObjectCollection<TemplateField>
+            BusinessObjectCollection<TemplateField> fields = Broker.GetBusinessObjectCollection<TemplateField>
                 (new Criteria(new Criteria("TmpId", Criteria.ComparisonOp.Equals, this.TmpId), Criteria.LogicalOp.And,
                 new Criteria("TmfFieldType", Criteria.ComparisonOp.Equals, "Trailer")), orderBySeq);
 
-            if (tFieldFile.Count > 0) return true;
+            if (fields.Count > 0) return true;
             return false;
 
         }

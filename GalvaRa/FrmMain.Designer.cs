@@ -91,10 +91,10 @@ namespace GalvaRa
             this.label3 = new System.Windows.Forms.Label();
             this.spBtnReplace = new System.Windows.Forms.Button();
             this.spBtnFilter = new System.Windows.Forms.Button();
-            this.spReplaceWith_Temp = new System.Windows.Forms.TextBox();
+            this.spReplaceWith = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
-            this.spFind_Temp = new System.Windows.Forms.TextBox();
+            this.spFind = new System.Windows.Forms.TextBox();
             this.tabAdvancedView = new System.Windows.Forms.TabPage();
             this.advancedView1 = new GalvaRa.Controls.AdvancedView();
             this.tabErrorView = new System.Windows.Forms.TabPage();
@@ -697,10 +697,10 @@ namespace GalvaRa
             this.SearchPanel.Controls.Add(this.label3);
             this.SearchPanel.Controls.Add(this.spBtnReplace);
             this.SearchPanel.Controls.Add(this.spBtnFilter);
-            this.SearchPanel.Controls.Add(this.spReplaceWith_Temp);
+            this.SearchPanel.Controls.Add(this.spReplaceWith);
             this.SearchPanel.Controls.Add(this.label2);
             this.SearchPanel.Controls.Add(this.label1);
-            this.SearchPanel.Controls.Add(this.spFind_Temp);
+            this.SearchPanel.Controls.Add(this.spFind);
             this.SearchPanel.Dock = System.Windows.Forms.DockStyle.Top;
             this.SearchPanel.Enabled = false;
             this.SearchPanel.Location = new System.Drawing.Point(3, 3);
@@ -786,12 +786,12 @@ namespace GalvaRa
             this.spBtnFilter.UseVisualStyleBackColor = true;
             this.spBtnFilter.Click += new System.EventHandler(this.spBtnFilter_Click);
             // 
-            // spReplaceWith_Temp
+            // spReplaceWith
             // 
-            this.spReplaceWith_Temp.Location = new System.Drawing.Point(491, 10);
-            this.spReplaceWith_Temp.Name = "spReplaceWith_Temp";
-            this.spReplaceWith_Temp.Size = new System.Drawing.Size(95, 20);
-            this.spReplaceWith_Temp.TabIndex = 3;
+            this.spReplaceWith.Location = new System.Drawing.Point(491, 10);
+            this.spReplaceWith.Name = "spReplaceWith";
+            this.spReplaceWith.Size = new System.Drawing.Size(95, 20);
+            this.spReplaceWith.TabIndex = 3;
             // 
             // label2
             // 
@@ -811,12 +811,12 @@ namespace GalvaRa
             this.label1.TabIndex = 1;
             this.label1.Text = "Find";
             // 
-            // spFind_Temp
+            // spFind
             // 
-            this.spFind_Temp.Location = new System.Drawing.Point(304, 10);
-            this.spFind_Temp.Name = "spFind_Temp";
-            this.spFind_Temp.Size = new System.Drawing.Size(95, 20);
-            this.spFind_Temp.TabIndex = 0;
+            this.spFind.Location = new System.Drawing.Point(304, 10);
+            this.spFind.Name = "spFind";
+            this.spFind.Size = new System.Drawing.Size(95, 20);
+            this.spFind.TabIndex = 0;
             // 
             // tabAdvancedView
             // 
@@ -1134,10 +1134,10 @@ namespace GalvaRa
         private System.Windows.Forms.ToolStripMenuItem mailNowToolStripMenuItem;
         private Controls.DataGrid grid;
         private System.Windows.Forms.Panel SearchPanel;
-        private System.Windows.Forms.TextBox spFind_Temp;
+        private System.Windows.Forms.TextBox spFind;
         private System.Windows.Forms.Button spBtnReplace;
         private System.Windows.Forms.Button spBtnFilter;
-        private System.Windows.Forms.TextBox spReplaceWith_Temp;
+        private System.Windows.Forms.TextBox spReplaceWith;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.ComboBox spColumns;

@@ -651,7 +651,7 @@ namespace GalvaRa
         private void openToolStripMenuItem_Click(object sender, EventArgs e)
         {
             tabView.TabPages.Remove(tabAdvancedView);
-            Template t = (Template)cmbTemplates.SelectedItem as Template;
+            Template t = (Template)cmbTemplates.SelectedItem;
             if (t == null)
             {
                 if (cmbTemplates.Items.Count > 0)
@@ -661,7 +661,7 @@ namespace GalvaRa
                     if (f1.ShowDialog() == DialogResult.Cancel) return;
 
                     cmbTemplates.SelectedItem = f1.Template;
-                    t = f1.Template as Template;
+                    t = f1.Template;
                 }
                 else
                 {
@@ -669,15 +669,15 @@ namespace GalvaRa
                     return ;
                 }                    
             }
-            OpenFileDialog sfd = new OpenFileDialog();
+            OpenFileDialog ofd = new OpenFileDialog();
             string filter = "Comma Separated Values (*.csv)|*.csv";
             // Without a file format on the template, the CSV filter is used.
             if (t.TmpFileFormat != null) filter = t.TmpFileFormat;
-            sfd.Filter = filter + "|All files (*.*)|*.*";
-            sfd.ShowDialog();
-            if (sfd.FileName != "")
+            ofd.Filter = filter + "|All files (*.*)|*.*";
+            ofd.ShowDialog();
+            if (ofd.FileName != "")
             {
-                FileName = sfd.FileName;
+                FileName = ofd.FileName;
                 lblFileName.Text = "File : " + FileName;
             }
             else return;
@@ -888,8 +888,8 @@ namespace GalvaRa
                             // otherwise the offending token is shown. Tokens beyond the last field
                             // are ignored.
                             if (j >= lst.Length)
-                                re.setError(i,((String)f.ToString()) + " : Field Not found", str1);
-                            else re.setError(i,((String)f.ToString())+" : " + lst[j],str1);
+                                re.setError(i,f.ToString() + " : Field Not found", str1);
+                            else re.setError(i,f.ToString()+" : " + lst[j],str1);
 
                             errorView1.AddError(re);
                             
@@ -1004,7 +1004,7 @@ namespace GalvaRa
             oc.Fields.Add(new OrderCriteriaField("TmfOrder",
                 Habanero.Base.SortDirection.Ascending));
 
-            BusinessObjectCollection<TemplateField> FieldsInfo1 = Broker.GetBusinessObjectCollection<TemplateField>(
+            BusinessObjectCollection<TemplateField> dataFields = Broker.GetBusinessObjectCollection<TemplateField>(
                 new Criteria(new Criteria("TmpId", Criteria.ComparisonOp.Equals, t.TmpId),
                 Criteria.LogicalOp.And ,
                 new Criteria("TmfFieldType" , Criteria.ComparisonOp.Equals ,"Data")),oc);
@@ -1013,7 +1013,7 @@ namespace GalvaRa
             oc.Fields.Add(new OrderCriteriaField("TmfOrder",
                 Habanero.Base.SortDirection.Ascending));
 
-            BusinessObjectCollection<TemplateField> FieldsInfo2 = Broker.GetBusinessObjectCollection<TemplateField>(
+            BusinessObjectCollection<TemplateField> headerFields = Broker.GetBusinessObjectCollection<TemplateField>(
               new Criteria(new Criteria("TmpId", Criteria.ComparisonOp.Equals, t.TmpId),
               Criteria.LogicalOp.And ,
               new Criteria("TmfFieldType" , Criteria.ComparisonOp.Equals ,"Header")),oc);
@@ -1022,7 +1022,7 @@ namespace GalvaRa
             oc.Fields.Add(new OrderCriteriaField("TmfOrder",
                 Habanero.Base.SortDirection.Ascending));
 
-            BusinessObjectCollection<TemplateField> FieldsInfo3 = Broker.GetBusinessObjectCollection<TemplateField>(
+            BusinessObjectCollection<TemplateField> trailerFields = Broker.GetBusinessObjectCollection<TemplateField>(
               new Criteria(new Criteria("TmpId", Criteria.ComparisonOp.Equals, t.TmpId),
               Criteria.LogicalOp.And ,
               new Criteria("TmfFieldType" , Criteria.ComparisonOp.Equals ,"Trailer")),oc);
@@ -1032,7 +1032,7 @@ namespace GalvaRa
             {
                 int i = 0;
                 string tmp = "";
-                foreach (TemplateField f in FieldsInfo2)
+                foreach (TemplateField f in headerFields)
                 {
                     // Header and trailer fields are joined with TmpDelimiter using a 0-based i, so
                     // the last field (i == Count - 1) gets no trailing delimiter. The data loop
@@ -1055,7 +1055,7 @@ namespace GalvaRa
                             tmp += FunctionHelper.GetValue(fun, (args.IndexOf('|') != -1) ? args.Substring(args.IndexOf('|') + 1).Split('|') : new string[0], DataCollection, HeaderList, TrailerList, 0, DataType.Header);
                         }
                     }
-                    if (i != FieldsInfo2.Count - 1) tmp += t.TmpDelimiter;
+                    if (i != headerFields.Count - 1) tmp += t.TmpDelimiter;
                     i++;
 
                 }
@@ -1068,7 +1068,7 @@ namespace GalvaRa
             {
                 int i = 1;
                 string tmp = "";
-                foreach (TemplateField f in FieldsInfo1)
+                foreach (TemplateField f in dataFields)
                 {
                     // Numbers pass through double before writing, so a stored 12.50 is written as
                     // 12.5, and a blank stays blank. A Boolean is written as the first part of
@@ -1100,7 +1100,7 @@ namespace GalvaRa
                         }
                     }
                     // i starts at 1 here, so the last of Count fields has i == Count.
-                    if (i != FieldsInfo1.Count) tmp += t.TmpDelimiter;
+                    if (i != dataFields.Count) tmp += t.TmpDelimiter;
                     i++;
                 }
                 fileContent[fileCounter] = tmp;
@@ -1118,7 +1118,7 @@ namespace GalvaRa
             {
                 int i=0;
                 string tmp="";
-                foreach(TemplateField f in FieldsInfo3)
+                foreach(TemplateField f in trailerFields)
                 {
                     if (f.TmfType.Equals("String") || f.TmfType.Equals("Enum"))
                         tmp += (string)TrailerList[i];
@@ -1139,7 +1139,7 @@ namespace GalvaRa
                         }
                     }
 
-                    if (i != FieldsInfo3.Count-1) tmp += t.TmpDelimiter;
+                    if (i != trailerFields.Count-1) tmp += t.TmpDelimiter;
                     i++;
 
                 }
@@ -1177,7 +1177,7 @@ namespace GalvaRa
         private void btnHeader_CheckedChanged(object sender, EventArgs e)
         {
             Space.Controls.Clear();
-            Template t = (Template)cmbTemplates.SelectedItem as Template;
+            Template t = (Template)cmbTemplates.SelectedItem;
             if (t != null)
             {
                 OrderCriteria oc = new OrderCriteria();
@@ -1215,7 +1215,7 @@ namespace GalvaRa
         private void btnTrailer_CheckedChanged(object sender, EventArgs e)
         {
             Space.Controls.Clear();
-            Template t = (Template)cmbTemplates.SelectedItem as Template;
+            Template t = (Template)cmbTemplates.SelectedItem;
             if (t != null)
             {
                 OrderCriteria oc = new OrderCriteria();
@@ -1312,8 +1312,8 @@ namespace GalvaRa
             {
                 SearchPanel.Visible = true;
                 searchPanelToolStripMenuItem.Checked = true;
-                spFind_Temp.Text = "";
-                spReplaceWith_Temp.Text = "";
+                spFind.Text = "";
+                spReplaceWith.Text = "";
             }
         }
 
@@ -1327,7 +1327,7 @@ namespace GalvaRa
         {
             bool ret = false;
             bool isFilter = true;
-            if (searchPanelToolStripMenuItem.Checked == true && spFind_Temp.Text != "")
+            if (searchPanelToolStripMenuItem.Checked == true && spFind.Text != "")
             {
                 if (spColumns.SelectedItem != null)
                 {
@@ -1339,22 +1339,22 @@ namespace GalvaRa
                             // as its position in the record array, with position 0 the id. Without
                             // Case Match the test is a case-insensitive substring match, so
                             // finding "ab" in "xABy" succeeds.
-                            if (!spCaseMatch.Checked && (objs[f.TmfOrder.Value].ToString().ToUpper().Contains(spFind_Temp.Text.ToUpper())))
+                            if (!spCaseMatch.Checked && (objs[f.TmfOrder.Value].ToString().ToUpper().Contains(spFind.Text.ToUpper())))
                             {
                                 ret = true;
                             }
-                            if (spCaseMatch.Checked && (objs[f.TmfOrder.Value].ToString().Contains(spFind_Temp.Text)))
+                            if (spCaseMatch.Checked && (objs[f.TmfOrder.Value].ToString().Contains(spFind.Text)))
                             {
                                 ret = true;
                             }
                             // Exact Match overrides the substring result for this field. An equal
                             // value sets true and any other value sets false, so with Exact Match
                             // on, "xABy" no longer matches "ab".
-                            if (spExactMatch.Checked && (objs[f.TmfOrder.Value].ToString() == spFind_Temp.Text))
+                            if (spExactMatch.Checked && (objs[f.TmfOrder.Value].ToString() == spFind.Text))
                             {
                                 ret = true;
                             }
-                            else if (spExactMatch.Checked && (objs[f.TmfOrder.Value].ToString() != spFind_Temp.Text))
+                            else if (spExactMatch.Checked && (objs[f.TmfOrder.Value].ToString() != spFind.Text))
                             {
                                 ret = false;
                             }
@@ -1366,19 +1366,19 @@ namespace GalvaRa
                     else
                     {
                         TemplateField field = (TemplateField)spColumns.SelectedItem;
-                        if (!spCaseMatch.Checked && (objs[field.TmfOrder.Value].ToString().ToUpper().Contains(spFind_Temp.Text.ToUpper())))
+                        if (!spCaseMatch.Checked && (objs[field.TmfOrder.Value].ToString().ToUpper().Contains(spFind.Text.ToUpper())))
                         {
                             ret = true;
                         }
-                        if (spCaseMatch.Checked && (objs[field.TmfOrder.Value].ToString().Contains(spFind_Temp.Text)))
+                        if (spCaseMatch.Checked && (objs[field.TmfOrder.Value].ToString().Contains(spFind.Text)))
                         {
                             ret = true;
                         }
-                        if (spExactMatch.Checked && (objs[field.TmfOrder.Value].ToString() == spFind_Temp.Text))
+                        if (spExactMatch.Checked && (objs[field.TmfOrder.Value].ToString() == spFind.Text))
                         {
                             ret = true;
                         }
-                        else if (spExactMatch.Checked && (objs[field.TmfOrder.Value].ToString() != spFind_Temp.Text))
+                        else if (spExactMatch.Checked && (objs[field.TmfOrder.Value].ToString() != spFind.Text))
                         {
                             ret = false;
                         }
@@ -1418,7 +1418,7 @@ namespace GalvaRa
 
         private void spBtnFilter_Click(object sender, EventArgs e)
         {
-            if (spFind_Temp.Text == "")
+            if (spFind.Text == "")
             {
                 MessageBox.Show("Blank Filter can not be applied", "Not done");
             }
@@ -1469,7 +1469,7 @@ namespace GalvaRa
                 switch (fld.TmfType)
                 {
                     case "String" :
-                         obj = spReplaceWith_Temp.Text;
+                         obj = spReplaceWith.Text;
                          break;
 
                     case "Enum":
@@ -1480,7 +1480,7 @@ namespace GalvaRa
                         bool tmpFlag = false;
                         foreach (string s in str)
                         {
-                            if (s.Trim() == spReplaceWith_Temp.Text)
+                            if (s.Trim() == spReplaceWith.Text)
                             {
                                 tmpFlag = true;
                                 break;
@@ -1493,13 +1493,13 @@ namespace GalvaRa
                         }
                         else
                         {
-                            obj = spReplaceWith_Temp.Text;
+                            obj = spReplaceWith.Text;
                         }
                         break;
                     case "Number" :
                         double dNum;
                         // TryParse without a format provider uses the current culture.
-                        if (!double.TryParse(spReplaceWith_Temp.Text, out dNum))
+                        if (!double.TryParse(spReplaceWith.Text, out dNum))
                         {
                             MessageBox.Show("Replace with value is invalid for Numeric Data Type", "GalvaRa");
                             return ;
@@ -1532,10 +1532,10 @@ namespace GalvaRa
                         switch (fld.TmfType)
                         {
                             case "String":
-                                if (spFind_Temp.Text == "") break;
+                                if (spFind.Text == "") break;
                                 string val="";
                                 val = (string)list[fld.TmfOrder.Value];
-                                val = val.Replace(spFind_Temp.Text, spReplaceWith_Temp.Text);
+                                val = val.Replace(spFind.Text, spReplaceWith.Text);
                                 obj=val;
                                 break;
                             default :
@@ -1551,8 +1551,8 @@ namespace GalvaRa
                     }
                 }
 
-                spFind_Temp.Text = "";
-                spReplaceWith_Temp.Text = "";
+                spFind.Text = "";
+                spReplaceWith.Text = "";
 
                 if (replaceCount > 0)
                 {
@@ -1659,7 +1659,7 @@ namespace GalvaRa
             ContextMenuStrip cms = new ContextMenuStrip();
             ToolStripMenuItem tsm = new ToolStripMenuItem("Edit");
             tsm.Image = Images.save;
-            tsm.Click +=new EventHandler(tsm_Click);
+            tsm.Click +=new EventHandler(tsmEdit_Click);
             cms.Items.Add(tsm);
             tsm = new ToolStripMenuItem("Delete");
             tsm.Click += new EventHandler(tsmDelete_Click);
@@ -1689,7 +1689,7 @@ namespace GalvaRa
             }
         }
 
-        private void tsm_Click(object sender, EventArgs e)
+        private void tsmEdit_Click(object sender, EventArgs e)
         {
             FrmFilter fil = new FrmFilter((TemplateFilter)tsb.Tag);
             fil.ShowDialog();
@@ -1958,8 +1958,8 @@ namespace GalvaRa
                         {
                             string args = field.TmfFormat;
                             string[] functionDetails=args.Split('|');
-                            string functionDisplayType=functionDetails[0];
-                            Function fun = FunctionHelper.getFunction( functionDisplayType);
+                            string functionName=functionDetails[0];
+                            Function fun = FunctionHelper.getFunction( functionName);
                             if (fun != null)
                             {
                                 // The function's row index is the id minus one, so record 7 is
@@ -1989,8 +1989,8 @@ namespace GalvaRa
                         TemplateField field = (TemplateField)col.Tag;
                         string args = field.TmfFormat;
                         string[] functionDetails=args.Split('|');
-                        string functionDisplayType=functionDetails[0];
-                        Function fun = FunctionHelper.getFunction(functionDisplayType);
+                        string functionName=functionDetails[0];
+                        Function fun = FunctionHelper.getFunction(functionName);
                         if (fun != null)
                         {
                             string val=FunctionHelper.GetValue(fun,(args.IndexOf('|')!=-1)?args.Substring(args.IndexOf('|') + 1).Split('|'):new string[0],DataCollection,HeaderList,TrailerList,int.Parse(grid["GridId",e.RowIndex].Value.ToString())-1,DataType.Data);
@@ -2084,11 +2084,11 @@ namespace GalvaRa
                         f1.Save();
                     }
 
-                    // iChild counts the lines already taken by a header or trailer. A trailer is
-                    // read only if a line remains after the header, and data fields only if one
+                    // linesTaken counts the lines already taken by a header or trailer. A trailer
+                    // is read only if a line remains after the header, and data fields only if one
                     // still remains, so a one-line file with both options checked yields header
                     // fields only.
-                    int iChild = 0;
+                    int linesTaken = 0;
                     if (frm.cbSkipHeader.Checked)
                     {
                         string tok = lines[0];
@@ -2102,12 +2102,12 @@ namespace GalvaRa
                             TemplateField f1 = createDynamicTemplateField("Field " + i.ToString(), DataType.Header, i++);
                             f1.Template = t1;
                             t1.TemplateFields.Add(f1);
-                            ((BusinessObject)f1).Save();
+                            f1.Save();
 
                         }
-                        iChild++;
+                        linesTaken++;
                     }
-                    if (frm.cbSkipTrailer.Checked && lines.Length > iChild)
+                    if (frm.cbSkipTrailer.Checked && lines.Length > linesTaken)
                     {
                         string tok = lines[lines.Length - 1];
                         string[] toks = tok.Split(new string[] { t.TmpDelimiter }, StringSplitOptions.None);
@@ -2117,13 +2117,13 @@ namespace GalvaRa
                             TemplateField f1 = createDynamicTemplateField("Field " + i.ToString(), DataType.Trailer, i++);
                             f1.Template = t1;
                             t1.TemplateFields.Add(f1);
-                            ((BusinessObject)f1).Save();
+                            f1.Save();
 
 
                         }
-                        iChild++;
+                        linesTaken++;
                     }
-                    if (lines.Length > iChild)
+                    if (lines.Length > linesTaken)
                     {
 
 
@@ -2143,7 +2143,7 @@ namespace GalvaRa
                             TemplateField f1 = createDynamicTemplateField("Field " + i.ToString(), DataType.Data, i++);
                             f1.Template = t1;
                             t1.TemplateFields.Add(f1);
-                            ((BusinessObject)f1).Save();
+                            f1.Save();
                         }
 
                     }

@@ -227,7 +227,7 @@ namespace GalvaRa.Tests
             AddRecord("anna", "Rome");
             AddRecord("Bob", "Anncy");
             Get<ComboBox>("spColumns").SelectedIndex = 1;
-            Get<TextBox>("spFind_Temp").Text = "ann";
+            Get<TextBox>("spFind").Text = "ann";
             Click("spBtnFilter_Click");
             Assert.That(ShownRows, Is.EqualTo(2));
 
@@ -239,7 +239,7 @@ namespace GalvaRa.Tests
             Assert.That(ShownRows, Is.EqualTo(2));
             Get<CheckBox>("spDontMatch").Checked = false;
             Get<CheckBox>("spExactMatch").Checked = true;
-            Get<TextBox>("spFind_Temp").Text = "Ann";
+            Get<TextBox>("spFind").Text = "Ann";
             Call("refreshGrid");
             Assert.That(ShownRows, Is.EqualTo(1));
 
@@ -249,7 +249,7 @@ namespace GalvaRa.Tests
             Call("refreshGrid");
             Assert.That(ShownRows, Is.EqualTo(3));
 
-            Get<TextBox>("spFind_Temp").Text = "Bob";
+            Get<TextBox>("spFind").Text = "Bob";
             Call("refreshGrid");
             Assert.That(ShownRows, Is.EqualTo(1));
             Click("searchPanelToolStripMenuItem_Click");
@@ -285,7 +285,7 @@ namespace GalvaRa.Tests
         {
             Open("Data:Name:String");
             // Ctrl+X in the find box is left to the box, where it cuts.
-            object[] key = { Message.Create(Get<TextBox>("spFind_Temp").Handle, 0x100, (IntPtr)Keys.X, IntPtr.Zero), Keys.Control | Keys.X };
+            object[] key = { Message.Create(Get<TextBox>("spFind").Handle, 0x100, (IntPtr)Keys.X, IntPtr.Zero), Keys.Control | Keys.X };
             Assert.That(typeof(Form).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, key), Is.False);
 
             AddRecord("Ann");
