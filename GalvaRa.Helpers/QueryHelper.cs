@@ -20,9 +20,7 @@ namespace GalvaRa.Helpers
         /// </summary>
         public static string getDBName(string name)
         {
-            string dBName = "";
-
-            dBName = name.Trim();
+            string dBName = name.Trim();
             dBName = dBName.Replace(' ', '_');
             dBName = System.Text.RegularExpressions.Regex.Replace(dBName, @"[^\w\.@-]", "");
             dBName = dBName.Replace(".", "");

@@ -1,7 +1,6 @@
 using System.Reflection;
 using System.IO;
 using Habanero.Base;
-using NUnit.Framework;
 
 namespace GalvaRa.Objects {
     public static class BOBroker {

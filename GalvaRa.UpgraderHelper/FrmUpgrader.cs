@@ -94,7 +94,7 @@ namespace GalvaRa.UpgraderHelper
         {
             if (isSuccess)
             {
-                Process p = Process.Start(Path.Combine(Application.StartupPath, "UpgradedFiles", "GalvaRa.Upgrader.exe"), "copy");
+                Process.Start(Path.Combine(Application.StartupPath, "UpgradedFiles", "GalvaRa.Upgrader.exe"), "copy");
                 Application.Exit();
             }
             else
@@ -117,7 +117,7 @@ namespace GalvaRa.UpgraderHelper
                 File.Copy(file, saveLocation + "\\" + Path.GetFileName(file), true);
                 progress.Value = i * 100 / updatedFiles.Length;
             }
-            Process p = Process.Start(Path.Combine(saveLocation, "GalvaRa.exe"));
+            Process.Start(Path.Combine(saveLocation, "GalvaRa.exe"));
             Application.Exit();
         }
         public static string getVersion()

@@ -27,8 +27,7 @@ namespace GalvaRa
             if (remoteversionText != "" && remoteversionText != "error")
             {
                 System.Version remoteversion = new System.Version(remoteversionText);
-                string versionText = getVersion();
-                System.Version currVersion = new System.Version(versionText);
+                System.Version currVersion = new System.Version(getVersion());
                 if (remoteversion > currVersion)
                 {
                     if (MessageBox.Show("New Version " + remoteversion.ToString() + " is available.\nDo you want to upgrade now?", "GalvaRa", MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -66,8 +65,7 @@ namespace GalvaRa
             if (remoteversionText != "" && remoteversionText != "error")
             {
                 System.Version remoteversion = new System.Version(remoteversionText);
-                string versionText = getVersion();
-                System.Version currVersion = new System.Version(versionText);
+                System.Version currVersion = new System.Version(getVersion());
                 if (remoteversion > currVersion)
                 {
                     return true;
@@ -83,9 +81,9 @@ namespace GalvaRa
             FrmUpgrader frm = new FrmUpgrader();
             frm.Show();
 
-            System.Threading.Thread worker2 = new System.Threading.Thread(frm.startDownload);
-            worker2.IsBackground = true;
-            worker2.Start();
+            System.Threading.Thread worker = new System.Threading.Thread(frm.startDownload);
+            worker.IsBackground = true;
+            worker.Start();
         }
         public static string getVersion()
         {
